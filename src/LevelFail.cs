@@ -15,9 +15,8 @@ public class LevelFail : MonoBehaviour
 
 	void Start ()
 	{
-		// Writes "total score" (with a space) from "levelscore" (lower case), keys that differ
-		// from those LevelComplete uses.
-		PlayerPrefs.SetInt("total score",PlayerPrefs.GetInt("totalscore")+PlayerPrefs.GetInt("levelscore"));
+		// Adds the level score to the total under the same keys LevelComplete uses.
+		PlayerPrefs.SetInt("totalscore",PlayerPrefs.GetInt("totalscore")+PlayerPrefs.GetInt("LevelScore"));
 		Time.timeScale			=	1;	
 		CurrentLevel 			= 	PlayerPrefs.GetInt("Level");
 		NextLevel 				= 	CurrentLevel+1;
