@@ -110,7 +110,8 @@ public class JobTests
 	public void PauseStopsTimeAndResumeRestartAndHomeAnswerOnlyWhilePaused()
 	{
 		GameManager.LevelCompleted = false;
-		Play("PauseGame", "click:Resume", "click:Restart", "click:HomePause");
+		string output = Play("PauseGame", "click:Resume", "click:Restart", "click:HomePause");
+		Assert.Equal(output.IndexOf("Application.LoadLevel PauseGame"), output.LastIndexOf("Application.LoadLevel PauseGame"));
 		Assert.Equal("PauseGame", Application.loadedLevelName);
 		Assert.True(GameObject.Find("Hiding"));
 

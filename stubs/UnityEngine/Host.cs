@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop (not Unity's code): it holds the live objects, runs
 // the frames on scaled time and takes the host's clicks.
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -18,7 +19,7 @@ namespace UnityEngine
 		/// <summary>Runs frames of 20 ms for this many seconds.</summary>
 		public static void Frames(float seconds)
 		{
-			for (int frame = 0; frame < seconds * 50; frame++)
+			for (int frame = 0; frame < Math.Round(seconds * 50); frame++)
 				Step(0.02f);
 		}
 
