@@ -15,7 +15,7 @@ public class PowerPoleEffect : MonoBehaviour
 
     void Update() 
     {
-        if (transform.rotation.z >= 20)
+        if (Mathf.DeltaAngle(0, transform.rotation.eulerAngles.z) >= 20)
         {
             transform.localRotation = Quaternion.Euler(0, 0, 0);
         }

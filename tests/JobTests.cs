@@ -145,6 +145,15 @@ public class JobTests
 		Assert.True(GameObject.Find("PowerPoleEffect"));
 		Assert.Equal(100, PlayerPrefs.GetInt("LevelScore"));
 
+		// A tilt of 20 degrees or more is undone; a tilt the other way is left.
+		Transform pole = GameObject.Find("PowerPoleEffect").transform;
+		pole.rotation = Quaternion.Euler(0, 0, 30);
+		Host.Frames(0.1f);
+		Assert.Equal(0, pole.rotation.eulerAngles.z, 3);
+		pole.rotation = Quaternion.Euler(0, 0, -30);
+		Host.Frames(0.1f);
+		Assert.Equal(330, pole.rotation.eulerAngles.z, 3);
+
 		Program.Load("PowerPoleEffect");
 		new GameObject("Magma Burst").AddComponent<ParticleSystem>();
 		Host.Frames(0.1f);

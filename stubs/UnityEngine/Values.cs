@@ -28,6 +28,31 @@ namespace UnityEngine
 				w = (float)(cy * cx * cz + sy * sx * sz),
 			};
 		}
+
+		/// <summary>The x, y and z degrees, each from 0 to 360, that Euler turns into this rotation.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				double ex = Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1));
+				double ey = Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y));
+				double ez = Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z));
+				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+			}
+		}
+
+		/// <summary>The radians in degrees, from 0 to 360.</summary>
+		static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+	}
+
+	public static class Mathf
+	{
+		/// <summary>The shortest turn, from -180 to 180 degrees, from current to target.</summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = ((target - current) % 360 + 360) % 360;
+			return delta > 180 ? delta - 360 : delta;
+		}
 	}
 
 	public struct Rect
