@@ -140,8 +140,7 @@ public class LevelComplete : MonoBehaviour
 				AudioSource.PlayClipAtPoint(Resources.Load("Button") as AudioClip, GameObject.FindWithTag("MainCamera").transform.position); 
 				// From level 15 this would store 16, but the button is kept off screen on that
 				// level.
-				int nextLevel		= CurrentLevel+1;
-				PlayerPrefs.SetInt("Level", nextLevel);
+				PlayerPrefs.SetInt("Level", CurrentLevel+1);
 				PlayerPrefs.SetString("ComeFrom","LevelComplete");
 				Application.LoadLevel("CrocSelection");
 			}

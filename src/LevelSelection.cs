@@ -104,7 +104,7 @@ public class LevelSelection : MonoBehaviour
 				{	
 				// Hidden (locked) levels still have a screen rect, so this check is what stops
 				// them being picked.
-				if (levels[i].GetComponent<GUITexture>().gameObject.activeInHierarchy)
+				if (levels[i].gameObject.activeInHierarchy)
 					{
 
 
