@@ -51,11 +51,11 @@ public class LevelSelection : MonoBehaviour
 			iTween.ScaleFrom(levelButtons[i], iTween.Hash("x",0, "y",0,"time", 0.5f, "delay",0.1, "easetype", "linear"));
 		}
 
-		Invoke("LevelComAd", 1f);
+		Invoke("LevelSelectionAd", 1f);
 		CheckLock ();
 	}
 
-	void LevelComAd(){
+	void LevelSelectionAd(){
 
 	 	print(" add in Level complete");	
 	 	if(AdManager.instance)	{
